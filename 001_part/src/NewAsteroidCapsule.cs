@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class NewAsteroidCapsule : MonoBehaviour
+{
+	public Material[] matArray;
+
+	public virtual void Start()
+	{
+		float num = 0f;
+		Vector3 right = Vector3.zero;
+		// matArray must not be empty, since Range(0, 0) gives index 0 and the lookup would fail.
+		gameObject.GetComponent<Renderer>().material = matArray[UnityEngine.Random.Range(0, matArray.Length)];
+		// Names are compared without "(Clone)", so instantiated copies match none and num stays 0,
+		// giving no offset.
+		if (gameObject.name == "AsteroidHuge")
+		{
+			num = 20f;
+		}
+		if (gameObject.name == "AsteroidLarge")
+		{
+			num = 15f;
+		}
+		if (gameObject.name == "AsteroidBig")
+		{
+			num = 10f;
+		}
+		if (gameObject.name == "AsteroidMedium")
+		{
+			num = 5f;
+		}
+		if (gameObject.name == "AsteroidSmall")
+		{
+			num = 2f;
+		}
+		// Integer Range gives whole degrees 0 to 359.
+		right.x = UnityEngine.Random.Range(0, 360);
+		right.y = UnityEngine.Random.Range(0, 360);
+		right.z = UnityEngine.Random.Range(0, 360);
+		transform.Rotate(right.x, right.y, right.z);
+		// The float Range includes both ends; z is drawn but the move stays in the plane.
+		right.x = UnityEngine.Random.Range(-num, num);
+		right.y = UnityEngine.Random.Range(-num, num);
+		right.z = UnityEngine.Random.Range(-num, num);
+		transform.Translate(right.x, right.y, 0f);
+	}
+
+	public virtual void Update()
+	{
+	}
+}
