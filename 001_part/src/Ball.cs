@@ -99,6 +99,9 @@ public class Ball :  MonoBehaviour {
 	/// </summary>
 	public void OnCollisionEnter (Collision col) {
 		int score = 0;
+		// Each contact leaves a spark where the ball is.
+		newBounce.transform.position = transform.position;
+		Instantiate(newBounce);
 		if(col.gameObject.tag =="Border") {
 			// A factor of 1.9 makes the ball lose a little speed along the normal, 2 keeps it and
 			// 2.2 adds to it; e.g. a normal speed of 1 comes out as 0.9 or 1.2.
