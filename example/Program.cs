@@ -38,10 +38,12 @@ public static class Program {
 		GameObject huge = (GameObject)UnityEngine.Object.Instantiate(cam.newAsteroid3);
 		huge.transform.position = new Vector3(30, 30, 0);
 		GameObject shot = prefabs["GreenBullet"];
-		shot.transform.position = new Vector3(20, 30, 0);
-		shot.transform.rotation = Quaternion.identity;
+		shot.transform.position = new Vector3(20, 20, 0);
+		shot.transform.rotation = Quaternion.AngleAxis(45, Vector3.forward);
 		shot = (GameObject)UnityEngine.Object.Instantiate(shot);
+		Vector3 from = shot.transform.position;
 		Engine.Frame();
+		Console.WriteLine("Green shot flies from " + from + " to " + shot.transform.position + ", toward the huge asteroid at " + huge.transform.position);
 		Hit(shot, huge, new Vector3(-1, 0, 0));
 		GameObject redShot = (GameObject)UnityEngine.Object.Instantiate(prefabs["Bullet"]);
 		redShot.tag = "red";
@@ -138,7 +140,8 @@ public static class Program {
 	}
 
 	public static void Game() {
-		Material[] colours = new[] { "neutral", "green", "red", "blue", "purple" }.Select(n => new Material { name = n }).ToArray();
+		Material[] colours = new[] { ("neutral", new Color(1, 1, 1, 1)), ("green", Color.green), ("red", Color.red), ("blue", Color.blue), ("purple", Color.magenta) }
+			.Select(m => new Material { name = m.Item1, color = m.Item2 }).ToArray();
 		Material[] rocks = new[] { "grey rock", "brown rock", "dark rock" }.Select(n => new Material { name = n }).ToArray();
 		GameObject spark = Make("Spark", "Untagged", Vector3.zero, true, typeof(Bounce));
 		foreach (string size in new[] { "Huge", "Large", "Big", "Medium", "Small" })
