@@ -35,9 +35,12 @@ public class RoundTests {
 		Assert.True(cam.gPaddle.activeSelf && cam.rPaddle.activeSelf);
 		Assert.Equal(0, cam.rScore.transform.position.z);
 		Object.Instantiate(cam.newBall);
+		// More small asteroids than targets of any colour (3 each), so the clean-up must outlast the targets.
+		for (int i = 0; i < 5; i++) Object.Instantiate(cam.newAsteroid);
 		cam.rScore.transform.position = new Vector3(0, 0, 30);
 		cam.timeStart -= 121;
-		for (int i = 0; i < 5; i++) Engine.Frame();
+		for (int i = 0; i < 8; i++) Engine.Frame();
+		Assert.Equal(0, Program.Count("GreenTarget(Clone)") + Program.Count("RedTarget(Clone)"));
 		Assert.Equal(0, Arena.Asteroids());
 		Assert.Equal(0, Program.Count("Ball(Clone)"));
 		Assert.DoesNotContain(new[] { cam.gShip, cam.rShip, cam.bShip, cam.pShip, cam.gPaddle, cam.rPaddle, cam.bPaddle, cam.pPaddle }, g => g.activeSelf);

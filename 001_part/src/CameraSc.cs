@@ -132,11 +132,10 @@ public class CameraSc : MonoBehaviour {
 		// timeNow is only refreshed in OnGUI, so this uses the time from the last GUI pass.
 		timeDelta = timeNow-timeStart;//how many seconds it has been since the level has started
 		timer = (timeDelta < 120);
-		asteroidStuff();//asteroid level is up if needed
 		targetStuff();//target level is up if needed
+		asteroidStuff();//asteroid level is up if needed
 		
-		// By this point found holds the result of targetStuff, which ran last and reset it. So
-		// this cleanup runs only while some target remains.
+		// asteroidStuff ran last, so found tells whether any asteroid remains.
 		if (found && timeDelta > 120) {
 			//time is up, kill everything
 			if (aHugeAsteroid != null) Destroy (aHugeAsteroid.gameObject);
