@@ -6,16 +6,18 @@ public class ArenaTests {
 	static readonly Vector3 left = new Vector3(-1, 0, 0);
 
 	[Theory]
-	[InlineData("AsteroidHuge", 0.1f)]
-	[InlineData("AsteroidLarge", 0.3f)]
-	[InlineData("AsteroidBig", 0.5f)]
-	[InlineData("AsteroidMedium", 0.7f)]
-	[InlineData("AsteroidSmall", 0.9f)]
-	public void AnAsteroidsSpeedFollowsItsSizeAndItsMaterialComesFromItsArray(string size, float speed) {
+	[InlineData("AsteroidHuge", 0.1f, 20)]
+	[InlineData("AsteroidLarge", 0.3f, 15)]
+	[InlineData("AsteroidBig", 0.5f, 10)]
+	[InlineData("AsteroidMedium", 0.7f, 5)]
+	[InlineData("AsteroidSmall", 0.9f, 2)]
+	public void AnAsteroidsSpeedAndSpreadFollowItsSizeAndItsMaterialComesFromItsArray(string size, float speed, float spread) {
 		Arena.Start();
 		Asteroid rock = Arena.Spawn(size, Vector3.zero).GetComponent<Asteroid>();
 		Engine.Frame();
 		Assert.Equal(speed, rock.direction.magnitude, 4);
+		// Start moves it off its spawn point by up to the spread on each axis, before one step.
+		Assert.InRange((rock.transform.position - rock.direction).magnitude, 0.01f, spread * 1.5f);
 		Assert.Contains(rock.GetComponent<Renderer>().material.name, rock.GetComponent<NewAsteroidCapsule>().matArray.Select(m => m.name));
 	}
 
@@ -56,14 +58,17 @@ public class ArenaTests {
 		Assert.Equal(ball.GetComponent<Ball>().materials[colour].color, ball.GetComponent<Renderer>().material.color);
 		Assert.Equal(ballPoints, score.transform.position.z);
 
-		var splits = new[] { ("Huge", "Large", 2, hugePoints), ("Large", "Big", 2, 3), ("Big", "Medium", 2, 5), ("Medium", "Small", 3, 10), ("Small", "Small", -1, 25) };
-		foreach (var (size, piece, pieces, points) in splits) {
-			GameObject rock = Arena.Spawn("Asteroid" + size, new Vector3(30, 30, 0)), shot = Shot();
+		var splits = new[] { ("Huge", "Large", 2, hugePoints, 15), ("Large", "Big", 2, 3, 10), ("Big", "Medium", 2, 5, 5), ("Medium", "Small", 3, 10, 2), ("Small", "Small", -1, 25, 0) };
+		foreach (var (size, piece, pieces, points, spread) in splits) {
+			GameObject rock = Arena.Spawn("Asteroid" + size, new Vector3(4 * spread, 60, 0)), shot = Shot();
 			int before = Program.Count("Asteroid" + piece + "(Clone)");
 			float total = score.transform.position.z;
+			Vector3 at = rock.transform.position;
 			Program.Hit(shot, rock, left);
 			Engine.Frame();
 			Assert.Equal(before + pieces, Program.Count("Asteroid" + piece + "(Clone)"));
+			// The pieces start at the hit asteroid, spread by their size and moved one step.
+			Assert.All(Engine.objects.Where(g => g.name == "Asteroid" + piece + "(Clone)").Skip(before), g => Assert.InRange((g.transform.position - at).magnitude, 0, spread * 1.5f + 1));
 			Assert.True(rock == null && shot == null);
 			Assert.Equal(total + points, score.transform.position.z);
 		}

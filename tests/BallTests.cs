@@ -24,8 +24,8 @@ public class BallTests {
 	[InlineData("WallRed", "red", "ShipRed", "PaddleRed", 0, 80)]
 	[InlineData("WallBlue", "blue", "ShipBlue", "PaddleBlue", -80, 0)]
 	[InlineData("WallPurple", "purple", "ShipPurple", "PaddlePurple", 80, 0)]
-	public void AWallNotItsOwnTurnsThatSidesPaddleIntoAShipAtItsPlace(string wall, string team, string shipName, string paddleName, float x, float y) {
-		Arena.Start();
+	public void AWallNotItsOwnTurnsThatSidesPaddleIntoAShipAtItsPlaceScoring50Once(string wall, string team, string shipName, string paddleName, float x, float y) {
+		CameraSc cam = Arena.Start();
 		GameObject ball = GameObject.Find("Ball"), ship = GameObject.Find(shipName), paddle = GameObject.Find(paddleName);
 		ship.SetActive(false);
 		ship.transform.position = new Vector3(5, 5, 0);
@@ -36,6 +36,14 @@ public class BallTests {
 		Program.Hit(ball, GameObject.Find(wall), up);
 		Assert.True(ship.activeSelf && !paddle.activeSelf);
 		Assert.Equal(new Vector3(x, y, 0), ship.transform.position);
+		// Another team's ball scores 50 for the hit that turns the paddle, and no more after it.
+		paddle.SetActive(true);
+		ball.tag = team == "green" ? "red" : "green";
+		GameObject score = team == "green" ? cam.rScore : cam.gScore;
+		Program.Hit(ball, GameObject.Find(wall), up);
+		Program.Hit(ball, GameObject.Find(wall), up);
+		Assert.Equal(50, score.transform.position.z);
+		Assert.True(ship.activeSelf && !paddle.activeSelf);
 	}
 
 	[Fact]

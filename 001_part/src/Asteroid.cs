@@ -22,8 +22,10 @@ public class Asteroid :  MonoBehaviour {
 		if(gameObject.name == "AsteroidSmall(Clone)")
 			speed = 0.9f;
 		// Integer Random.Range excludes the upper bound, so each component is -7..6; an all-zero
-		// pick normalizes to zero and the asteroid never moves.
-		direction = new Vector3(Random.Range(-7, 7), Random.Range(-7, 7), 0);
+		// pick would normalize to zero, so it is drawn again.
+		do {
+			direction = new Vector3(Random.Range(-7, 7), Random.Range(-7, 7), 0);
+		} while(direction.x == 0 && direction.y == 0);
 		direction = Vector3.Normalize(direction)*speed;
 	}
 	public void Update () {

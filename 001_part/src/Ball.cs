@@ -94,8 +94,7 @@ public class Ball :  MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Every branch is tested, so several can fire on one contact; score keeps the last match in
-	/// the second block.
+	/// Every branch is tested, so several can fire on one contact; score keeps the last match.
 	/// </summary>
 	public void OnCollisionEnter (Collision col) {
 		int score = 0;
@@ -159,6 +158,16 @@ public class Ball :  MonoBehaviour {
 				Destroy(col.gameObject);
 		}
 		
+		// A wall hit scores 50 while that wall's paddle is still active, so this is read before
+		// the paddle is turned into a ship below.
+		if(col.gameObject.name == "WallGreen" && tag != "green" && gPaddle.gameObject.activeSelf)
+			score = 50;
+		if(col.gameObject.name == "WallRed" && tag != "red" && rPaddle.gameObject.activeSelf)
+			score = 50;
+		if(col.gameObject.name == "WallBlue" && tag != "blue" && bPaddle.gameObject.activeSelf)
+			score = 50;
+		if(col.gameObject.name == "WallPurple" && tag != "purple" && pPaddle.gameObject.activeSelf)
+			score = 50;
 		// A ball not owned by this side turns that paddle into a ship placed in front of its wall;
 		// the activeSelf check makes it happen once until the paddle returns.
 		if(col.gameObject.name == "WallGreen" && gPaddle.gameObject.activeSelf && tag != "green") {
@@ -207,16 +216,6 @@ public class Ball :  MonoBehaviour {
 		
 		
 		
-		// These checks read the green paddle's state for every wall, so a wall hit scores 50 only
-		// while the green paddle is active.
-		if(col.gameObject.name == "WallGreen" && tag != "green" && gPaddle.gameObject.activeSelf)
-			score = 50;
-		if(col.gameObject.name == "WallRed" && tag != "red" && gPaddle.gameObject.activeSelf)
-			score = 50;
-		if(col.gameObject.name == "WallBlue" && tag != "blue" && gPaddle.gameObject.activeSelf)
-			score = 50;
-		if(col.gameObject.name == "WallPurple" && tag != "purple" && gPaddle.gameObject.activeSelf)
-			score = 50;
 		if(col.gameObject.name == "Ball") 
 			score = 10;
 		if(col.gameObject.name == "Ball(Clone)") 

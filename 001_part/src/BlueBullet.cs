@@ -40,39 +40,39 @@ public class BlueBullet :  MonoBehaviour {
 		score = 1;
 		}
 		if (col.gameObject.name == "AsteroidHuge(Clone)") {
-			// Instantiate copies the prefab, and the position is then written onto the prefab
-			// asset itself, so each copy appears at the position left by the previous split.
-			Instantiate(newAsteroidLarge[0]);
+			// The position is written onto the prefab first, so each copy appears at the hit
+			// asteroid.
 			newAsteroidLarge[0].transform.position = pos;
-			Instantiate(newAsteroidLarge[1]);
+			Instantiate(newAsteroidLarge[0]);
 			newAsteroidLarge[1].transform.position = pos;
+			Instantiate(newAsteroidLarge[1]);
 			score = 1;
 			Destroy(col.gameObject);
 		}
 		if(col.gameObject.name=="AsteroidLarge(Clone)") {
-			Instantiate(newAsteroidBig[0]);
 			newAsteroidBig[0].transform.position = pos;
-			Instantiate(newAsteroidBig[1]);
+			Instantiate(newAsteroidBig[0]);
 			newAsteroidBig[1].transform.position = pos;
+			Instantiate(newAsteroidBig[1]);
 			score = 3;
 			Destroy(col.gameObject);
 		}
 		if(col.gameObject.name=="AsteroidBig(Clone)") {
-			Instantiate(newAsteroidMedium[0]);
 			newAsteroidMedium[0].transform.position = pos;
-			Instantiate(newAsteroidMedium[1]);
+			Instantiate(newAsteroidMedium[0]);
 			newAsteroidMedium[1].transform.position = pos;
+			Instantiate(newAsteroidMedium[1]);
 			score = 5;
 			Destroy(col.gameObject);
 		}
 		// A medium asteroid splits into three small ones; a small one is only destroyed.
 		if(col.gameObject.name=="AsteroidMedium(Clone)") {
-			Instantiate(newAsteroidSmall[0]);
 			newAsteroidSmall[0].transform.position = pos;
-			Instantiate(newAsteroidSmall[1]);
+			Instantiate(newAsteroidSmall[0]);
 			newAsteroidSmall[1].transform.position = pos;
-			Instantiate(newAsteroidSmall[2]);
+			Instantiate(newAsteroidSmall[1]);
 			newAsteroidSmall[2].transform.position = pos;
+			Instantiate(newAsteroidSmall[2]);
 			score = 10;
 			Destroy(col.gameObject);
 		}

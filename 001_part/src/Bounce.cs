@@ -8,20 +8,11 @@ public class Bounce :  MonoBehaviour {
 	public Vector3 direction;
 	
 	/// <summary>
-	/// Writing raw quaternion components of 0..359 gives an unnormalized rotation, not an angle in
-	/// degrees.
+	/// The spark takes a random rotation of whole degrees 0..359 about each axis.
 	/// </summary>
 	public void Start () {
 		startPosition = transform.position;
-		Quaternion temp = transform.rotation;
-		temp.x = Random.Range(0, 360);
-		transform.rotation = temp;
-		temp = transform.rotation;
-		temp.y = Random.Range(0, 360);		
-		transform.rotation = temp;
-		temp = transform.rotation;
-		temp.z = Random.Range(0, 360);
-		transform.rotation = temp;
+		transform.rotation = Quaternion.Euler(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
 		
 		// Each component lies in -1..0.99 after dividing by 100, with a small fixed step toward
 		// the camera in z.

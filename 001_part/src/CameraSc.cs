@@ -327,18 +327,18 @@ public class CameraSc : MonoBehaviour {
 				// upward.
 				if (Random.Range(0, 3) == Random.Range(0, 3) && i + 3 < AsteroidLevel) {//chance to spawn a huge asteroid
 					i = i + 3;
-					Instantiate(newAsteroid3);
 					// Positions come from the integer overload of Random.Range, so they fall
 					// between -50 and 49.
 					newAsteroid3.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					Instantiate(newAsteroid3);
 				} else if (Random.Range(0, 2) == Random.Range(0, 2)  && i + 1 < AsteroidLevel) {//chance to spawn a large asteroid
 					i = i + 1;
-					Instantiate(newAsteroid2);
 					newAsteroid2.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					Instantiate(newAsteroid2);
 				} else {
 					//spawn a small asteroid
-					Instantiate(newAsteroid);
 					newAsteroid.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					Instantiate(newAsteroid);
 				}		
 		}
 	}

@@ -62,12 +62,11 @@ public class GreenBullet : MonoBehaviour
 		}
 		if (col.gameObject.name == "AsteroidHuge(Clone)")
 		{
-			// Instantiate copies the prefab at its stored position, and the prefab's position is
-			// set only afterwards, so each copy appears where the previous split happened.
-			Instantiate((UnityEngine.Object)newAsteroidLarge[0]);
+			// The prefab is moved to the hit asteroid first, and Instantiate copies it there.
 			newAsteroidLarge[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidLarge[1]);
+			Instantiate((UnityEngine.Object)newAsteroidLarge[0]);
 			newAsteroidLarge[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidLarge[1]);
 			// Each size split into two, except medium which splits into three; points rise as
 			// pieces get smaller: huge 1, large 3, big 5, medium 10, small 25.
 			num = 1;
@@ -75,30 +74,30 @@ public class GreenBullet : MonoBehaviour
 		}
 		if (col.gameObject.name == "AsteroidLarge(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidBig[0]);
 			newAsteroidBig[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidBig[1]);
+			Instantiate((UnityEngine.Object)newAsteroidBig[0]);
 			newAsteroidBig[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidBig[1]);
 			num = 3;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidBig(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidMedium[0]);
 			newAsteroidMedium[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidMedium[1]);
+			Instantiate((UnityEngine.Object)newAsteroidMedium[0]);
 			newAsteroidMedium[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidMedium[1]);
 			num = 5;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidMedium(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidSmall[0]);
 			newAsteroidSmall[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[1]);
+			Instantiate((UnityEngine.Object)newAsteroidSmall[0]);
 			newAsteroidSmall[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[2]);
+			Instantiate((UnityEngine.Object)newAsteroidSmall[1]);
 			newAsteroidSmall[2].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidSmall[2]);
 			num = 10;
 			Destroy(col.gameObject);
 		}

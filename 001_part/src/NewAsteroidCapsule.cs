@@ -13,25 +13,24 @@ public class NewAsteroidCapsule : MonoBehaviour
 		Vector3 right = Vector3.zero;
 		// matArray must not be empty, since Range(0, 0) gives index 0 and the lookup would fail.
 		gameObject.GetComponent<Renderer>().material = matArray[UnityEngine.Random.Range(0, matArray.Length)];
-		// Names are compared without "(Clone)", so instantiated copies match none and num stays 0,
-		// giving no offset.
-		if (gameObject.name == "AsteroidHuge")
+		// Asteroids are always instantiated copies, so the names carry "(Clone)".
+		if (gameObject.name == "AsteroidHuge(Clone)")
 		{
 			num = 20f;
 		}
-		if (gameObject.name == "AsteroidLarge")
+		if (gameObject.name == "AsteroidLarge(Clone)")
 		{
 			num = 15f;
 		}
-		if (gameObject.name == "AsteroidBig")
+		if (gameObject.name == "AsteroidBig(Clone)")
 		{
 			num = 10f;
 		}
-		if (gameObject.name == "AsteroidMedium")
+		if (gameObject.name == "AsteroidMedium(Clone)")
 		{
 			num = 5f;
 		}
-		if (gameObject.name == "AsteroidSmall")
+		if (gameObject.name == "AsteroidSmall(Clone)")
 		{
 			num = 2f;
 		}

@@ -52,42 +52,41 @@ public class RedBullet : MonoBehaviour
 		}
 		if (col.gameObject.name == "AsteroidHuge(Clone)")
 		{
-			// Copies take the prefab position before it is updated, so they appear at the previous
-			// split point.
-			Instantiate((UnityEngine.Object)newAsteroidLarge[0]);
+			// Copies take the prefab position, set to the hit asteroid just before.
 			newAsteroidLarge[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidLarge[1]);
+			Instantiate((UnityEngine.Object)newAsteroidLarge[0]);
 			newAsteroidLarge[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidLarge[1]);
 			// Huge 1, large 3, big 5, medium 10, small 25, any ship 50.
 			num = 1;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidLarge(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidBig[0]);
 			newAsteroidBig[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidBig[1]);
+			Instantiate((UnityEngine.Object)newAsteroidBig[0]);
 			newAsteroidBig[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidBig[1]);
 			num = 3;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidBig(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidMedium[0]);
 			newAsteroidMedium[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidMedium[1]);
+			Instantiate((UnityEngine.Object)newAsteroidMedium[0]);
 			newAsteroidMedium[1].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidMedium[1]);
 			num = 5;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidMedium(Clone)")
 		{
-			Instantiate((UnityEngine.Object)newAsteroidSmall[0]);
 			newAsteroidSmall[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[1]);
+			Instantiate((UnityEngine.Object)newAsteroidSmall[0]);
 			newAsteroidSmall[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[2]);
+			Instantiate((UnityEngine.Object)newAsteroidSmall[1]);
 			newAsteroidSmall[2].transform.position = zero;
+			Instantiate((UnityEngine.Object)newAsteroidSmall[2]);
 			num = 10;
 			Destroy(col.gameObject);
 		}
