@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class SkyBoxCameraSc : MonoBehaviour
@@ -10,18 +9,18 @@ public class SkyBoxCameraSc : MonoBehaviour
         float rand = 0;
 
 
-        rand = UnityEngine.Random.Range((float)0,(float)360);
-        this.gameObject.transform.Rotate((new Vector3(((float)rand),((float)0),((float)0))));
+        rand = UnityEngine.Random.Range(0f, 360f);
+        this.gameObject.transform.Rotate(new Vector3(rand, 0, 0));
         // rotation.x is a quaternion component, not the tilt in degrees, so the logged value
         // differs from rand.
-        print((((object)((rand)) + ", ")) + (((object)this.gameObject.transform.rotation.x))); //回転反映結果を出力できるっぽい？
+        print(rand + ", " + this.gameObject.transform.rotation.x); //回転反映結果を出力できるっぽい？
 
     }
 
     public void Update()
     {
         // Rotation is per frame, not scaled by deltaTime, so drift speed follows frame rate.
-        this.gameObject.transform.Rotate(((new Vector3(((float)0.002),((float)0.01), ((float)0)))));
+        this.gameObject.transform.Rotate(new Vector3(0.002f, 0.01f, 0));
 
     }
 

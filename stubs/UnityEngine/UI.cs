@@ -5,10 +5,3 @@ namespace UnityEngine.UI {
 		public RectTransform rectTransform => transform as RectTransform;
 	}
 }
-
-// Imported by SkyBoxCameraSc.cs and not used there. A namespace reaches another assembly only
-// through a type, so it holds one that nothing outside can see.
-namespace Boo.Lang.Runtime {
-	internal static class Namespace {
-	}
-}
