@@ -92,17 +92,17 @@ public class BlueBullet :  MonoBehaviour {
 		if(col.gameObject.name=="ShipPurple") {
 			score = 50;
 		}
-		bool flag = false;
+		bool dontDie = false;
 		if(col.gameObject.name == "PaddleGreen")
-			flag = true;
+			dontDie = true;
 		if(col.gameObject.name == "PaddleRed")
-			flag = true;
+			dontDie = true;
 		if(col.gameObject.name == "PaddleBlue")
-			flag = true;
+			dontDie = true;
 		if(col.gameObject.name == "PaddlePurple")
-			flag = true;
+			dontDie = true;
 		// The bullet survives only paddle hits; anything else consumes it.
-		if(!flag)
+		if(!dontDie)
 			Destroy(gameObject);
 		// Every hit, even one scoring 0, adds to the blue total kept in ScoreBlue's z position.
 		float newScore = bScore.transform.position.z + score;

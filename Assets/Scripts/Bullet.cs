@@ -47,7 +47,7 @@ public class Bullet : MonoBehaviour {
 		
 		//stay flat on X, Y
 		Vector3 temp = transform.position;
-		temp.z = (float)0;
+		temp.z = 0;
 		transform.position = temp;
 	}
 

@@ -34,11 +34,10 @@ public class GreenBullet : MonoBehaviour
 	{
 		// Moves 2 units per frame, so speed depends on frame rate.
 		transform.Translate(Vector3.right * 2f);
-		float num = 0f;
 		Vector3 vector = transform.position;
 		// Pins z to 0 so the bullet stays in the play plane.
-		vector.z = num;
-		Vector3 vector2 = transform.position = vector;
+		vector.z = 0;
+		transform.position = vector;
 	}
 
 	public virtual void OnCollisionStay(Collision col)
@@ -48,9 +47,8 @@ public class GreenBullet : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision col)
 	{
-		Vector3 zero = Vector3.zero;
+		Vector3 pos = col.gameObject.transform.position;
 		int num = 0;
-		zero = col.gameObject.transform.position;
 		// Both the scene ball and spawned copies carry these names; the tag records which colour
 		// hit it last.
 		if (col.gameObject.name == "Ball" || col.gameObject.name == "Ball(Clone)")
@@ -63,10 +61,10 @@ public class GreenBullet : MonoBehaviour
 		if (col.gameObject.name == "AsteroidHuge(Clone)")
 		{
 			// The prefab is moved to the hit asteroid first, and Instantiate copies it there.
-			newAsteroidLarge[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidLarge[0]);
-			newAsteroidLarge[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidLarge[1]);
+			newAsteroidLarge[0].transform.position = pos;
+			Instantiate(newAsteroidLarge[0]);
+			newAsteroidLarge[1].transform.position = pos;
+			Instantiate(newAsteroidLarge[1]);
 			// Each size split into two, except medium which splits into three; points rise as
 			// pieces get smaller: huge 1, large 3, big 5, medium 10, small 25.
 			num = 1;
@@ -74,30 +72,30 @@ public class GreenBullet : MonoBehaviour
 		}
 		if (col.gameObject.name == "AsteroidLarge(Clone)")
 		{
-			newAsteroidBig[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidBig[0]);
-			newAsteroidBig[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidBig[1]);
+			newAsteroidBig[0].transform.position = pos;
+			Instantiate(newAsteroidBig[0]);
+			newAsteroidBig[1].transform.position = pos;
+			Instantiate(newAsteroidBig[1]);
 			num = 3;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidBig(Clone)")
 		{
-			newAsteroidMedium[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidMedium[0]);
-			newAsteroidMedium[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidMedium[1]);
+			newAsteroidMedium[0].transform.position = pos;
+			Instantiate(newAsteroidMedium[0]);
+			newAsteroidMedium[1].transform.position = pos;
+			Instantiate(newAsteroidMedium[1]);
 			num = 5;
 			Destroy(col.gameObject);
 		}
 		if (col.gameObject.name == "AsteroidMedium(Clone)")
 		{
-			newAsteroidSmall[0].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[0]);
-			newAsteroidSmall[1].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[1]);
-			newAsteroidSmall[2].transform.position = zero;
-			Instantiate((UnityEngine.Object)newAsteroidSmall[2]);
+			newAsteroidSmall[0].transform.position = pos;
+			Instantiate(newAsteroidSmall[0]);
+			newAsteroidSmall[1].transform.position = pos;
+			Instantiate(newAsteroidSmall[1]);
+			newAsteroidSmall[2].transform.position = pos;
+			Instantiate(newAsteroidSmall[2]);
 			num = 10;
 			Destroy(col.gameObject);
 		}
@@ -124,32 +122,32 @@ public class GreenBullet : MonoBehaviour
 			num = 50;
 		}
 		// Bullets pass through paddles; any other contact destroys the bullet.
-		bool flag = false;
+		bool dontDie = false;
 		if (col.gameObject.name == "PaddleGreen")
 		{
-			flag = true;
+			dontDie = true;
 		}
 		if (col.gameObject.name == "PaddleRed")
 		{
-			flag = true;
+			dontDie = true;
 		}
 		if (col.gameObject.name == "PaddleBlue")
 		{
-			flag = true;
+			dontDie = true;
 		}
 		if (col.gameObject.name == "PaddlePurple")
 		{
-			flag = true;
+			dontDie = true;
 		}
-		if (!flag)
+		if (!dontDie)
 		{
 			Destroy(gameObject);
 		}
 		// Points are added even when num stays 0, which leaves the score unchanged.
-		float num2 = gScore.transform.position.z + (float)num;
+		float newScore = gScore.transform.position.z + num;
 		Vector3 vector = gScore.transform.position;
-		vector.z = num2;
-		Vector3 vector2 = gScore.transform.position = vector;
+		vector.z = newScore;
+		gScore.transform.position = vector;
 	}
 
 	public virtual void OnBecameInvisible()
