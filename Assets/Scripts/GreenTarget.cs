@@ -9,10 +9,9 @@ public class GreenTarget : MonoBehaviour
 	{
 		// Places the target at a random whole x from -100 to 99, since the int overload excludes
 		// the upper bound.
-		int num = UnityEngine.Random.Range(-100, 100);
 		Vector3 vector = transform.position;
-		vector.x = num;
-		Vector3 vector2 = transform.position = vector;
+		vector.x = UnityEngine.Random.Range(-100, 100);
+		transform.position = vector;
 	}
 
 	public virtual void Update()

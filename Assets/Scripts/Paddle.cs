@@ -13,17 +13,15 @@ public class Paddle : MonoBehaviour
 	{
 		if (!(transform.position.x >= -85f))
 		{
-			int num = -85;
 			Vector3 vector = transform.position;
-			vector.x = num;
-			Vector3 vector2 = transform.position = vector;
+			vector.x = -85;
+			transform.position = vector;
 		}
 		if (!(transform.position.x <= 85f))
 		{
-			int num2 = 85;
-			Vector3 vector3 = transform.position;
-			vector3.x = num2;
-			Vector3 vector4 = transform.position = vector3;
+			Vector3 vector = transform.position;
+			vector.x = 85;
+			transform.position = vector;
 		}
 	}
 }

@@ -59,28 +59,28 @@ public class PurpleShip : MonoBehaviour
 			float num = transform.position.x + 210f;
 			Vector3 vector = transform.position;
 			vector.x = num;
-			Vector3 vector2 = transform.position = vector;
+			transform.position = vector;
 		}
 		if (!(transform.position.x <= 105f))
 		{
 			float num2 = transform.position.x - 210f;
 			Vector3 vector3 = transform.position;
 			vector3.x = num2;
-			Vector3 vector4 = transform.position = vector3;
+			transform.position = vector3;
 		}
 		if (!(transform.position.y >= -105f))
 		{
 			float num3 = transform.position.y + 210f;
 			Vector3 vector5 = transform.position;
 			vector5.y = num3;
-			Vector3 vector6 = transform.position = vector5;
+			transform.position = vector5;
 		}
 		if (!(transform.position.y <= 105f))
 		{
 			float num4 = transform.position.y - 210f;
 			Vector3 vector7 = transform.position;
 			vector7.y = num4;
-			Vector3 vector8 = transform.position = vector7;
+			transform.position = vector7;
 		}
 	}
 
