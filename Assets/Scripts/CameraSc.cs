@@ -329,15 +329,15 @@ public class CameraSc : MonoBehaviour {
 					i = i + 3;
 					// Positions come from the integer overload of Random.Range, so they fall
 					// between -50 and 49.
-					newAsteroid3.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					newAsteroid3.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), 0);
 					Instantiate(newAsteroid3);
 				} else if (Random.Range(0, 2) == Random.Range(0, 2)  && i + 1 < AsteroidLevel) {//chance to spawn a large asteroid
 					i = i + 1;
-					newAsteroid2.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					newAsteroid2.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), 0);
 					Instantiate(newAsteroid2);
 				} else {
 					//spawn a small asteroid
-					newAsteroid.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), (float)0);
+					newAsteroid.transform.position = new Vector3 ( Random.Range(-50, 50), Random.Range(-50, 50), 0);
 					Instantiate(newAsteroid);
 				}		
 		}

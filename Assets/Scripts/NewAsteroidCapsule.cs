@@ -9,30 +9,30 @@ public class NewAsteroidCapsule : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float num = 0f;
+		float spread = 0f;
 		Vector3 right = Vector3.zero;
 		// matArray must not be empty, since Range(0, 0) gives index 0 and the lookup would fail.
 		gameObject.GetComponent<Renderer>().material = matArray[UnityEngine.Random.Range(0, matArray.Length)];
 		// Asteroids are always instantiated copies, so the names carry "(Clone)".
 		if (gameObject.name == "AsteroidHuge(Clone)")
 		{
-			num = 20f;
+			spread = 20f;
 		}
 		if (gameObject.name == "AsteroidLarge(Clone)")
 		{
-			num = 15f;
+			spread = 15f;
 		}
 		if (gameObject.name == "AsteroidBig(Clone)")
 		{
-			num = 10f;
+			spread = 10f;
 		}
 		if (gameObject.name == "AsteroidMedium(Clone)")
 		{
-			num = 5f;
+			spread = 5f;
 		}
 		if (gameObject.name == "AsteroidSmall(Clone)")
 		{
-			num = 2f;
+			spread = 2f;
 		}
 		// Integer Range gives whole degrees 0 to 359.
 		right.x = UnityEngine.Random.Range(0, 360);
@@ -40,9 +40,9 @@ public class NewAsteroidCapsule : MonoBehaviour
 		right.z = UnityEngine.Random.Range(0, 360);
 		transform.Rotate(right.x, right.y, right.z);
 		// The float Range includes both ends; z is drawn but the move stays in the plane.
-		right.x = UnityEngine.Random.Range(-num, num);
-		right.y = UnityEngine.Random.Range(-num, num);
-		right.z = UnityEngine.Random.Range(-num, num);
+		right.x = UnityEngine.Random.Range(-spread, spread);
+		right.y = UnityEngine.Random.Range(-spread, spread);
+		right.z = UnityEngine.Random.Range(-spread, spread);
 		transform.Translate(right.x, right.y, 0f);
 	}
 
